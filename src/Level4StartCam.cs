@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Level4StartCam : MonoBehaviour {
+
+    public GameObject camAnim;
+    public GameObject rccCam;
+    private bool once;
+    private float timerss = 7;
+
+	// Use this for initialization
+	void Start ()
+    {
+        once = true;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+
+        // After 7 seconds of scaled time, switches once from the intro animation camera to the
+        // chase camera.
+        timerss -= Time.deltaTime;
+        if (timerss <= 0 && once)
+        {
+            camAnim.SetActive(false);
+            rccCam.SetActive(true);
+            once = false;
+        }
+	}
+}

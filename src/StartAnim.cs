@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no behaviour, so adding it to an object changes nothing.
+/// </summary>
+public class StartAnim : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
