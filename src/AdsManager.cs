@@ -49,6 +49,7 @@ public class AdsManager : MonoBehaviour
     void Start()
     {
         adBool = true;
+        adBoolLevel = true;
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
         admob.Admob.Instance().initAdmob("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
         admob.Admob.Instance().loadInterstitial();
@@ -91,8 +92,8 @@ public class AdsManager : MonoBehaviour
     public void showInterstitial()
     {
 
-        // adBoolLevel is not set true in this class. If the AdMob interstitial is not ready, the
-        // chance is used up anyway.
+        // adBoolLevel is set true in Start. If the AdMob interstitial is not ready, the chance is
+        // used up anyway.
         if (adBoolLevel && PlayerPrefs.GetInt("ADSUNLOCK") != 1)
         {
             if (admob.Admob.Instance().isInterstitialReady())
