@@ -9,12 +9,13 @@ public class TrafficCollision : MonoBehaviour {
 	public GameObject FailPanel;
 	public GameObject mapCam;
 	public GameObject[] Lifes;
-	int life = 3;
+	static int life;
 	static bool tbool;
 	bool adBool;
 	// Use this for initialization
 	void Start () {
 		tbool = false;
+		life = 3;
 		adBool = true; 
 		// Ad SDKs are started and an interstitial is preloaded here, so one can be ready by the
 		// time fail() asks for it.
@@ -31,8 +32,8 @@ public class TrafficCollision : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	// A hit comes either from CalculateDistance.countbool or from tbool, and both are cleared
-	// below so each hit costs exactly one life. tbool is static, so a collision on any instance is
-	// spent by whichever instance updates first.
+	// below so each hit costs exactly one life. tbool and life are static, so the traffic cars
+	// share three lives, whichever instance updates first.
 	if( CalculateDistance.countbool ||  tbool )
 		{
 			life = life-1;
