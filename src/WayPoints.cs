@@ -25,14 +25,14 @@ public class WayPoints : MonoBehaviour {
 				this.transform.position = Vector3.MoveTowards(this.transform.position, way[index].transform.position , Time.deltaTime * speed);
 
 			}
-			// After the last waypoint, index equals way.Length, so way[index] throws; the empty
-			// catch swallows it and the car stops.
-			if(dis <= 1 && index <= way.Length)
+			// index stops at the last waypoint, so the car stays there.
+			if(dis <= 1 && index < way.Length - 1)
 			{
 				index++;
 			}
-		}catch(System.Exception)
+		}catch(System.Exception e)
 		{
+			Debug.LogException(e);
 		}
 	}
 }

@@ -316,6 +316,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
+        public static void LogException(Exception exception) => Log(exception.GetType().Name + ": " + exception.Message);
         // Draws in the editor's scene view only, which a player never sees.
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
