@@ -171,9 +171,9 @@ public class LevelSelection : MonoBehaviour {
         {
             // Level1Stars needs at least old1 entries, or indexing throws. Stars are only switched
             // on here; Awake did the hiding.
-            for (int ate = 0; ate < old1; ate++)
+            for (int i = 0; i < old1; i++)
             {
-                Level1Stars[ate].SetActive(true);
+                Level1Stars[i].SetActive(true);
 
             }
 
@@ -187,9 +187,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock2") == 2)
         {
-            for (int ate = 0; ate < old2; ate++)
+            for (int i = 0; i < old2; i++)
             {
-                Level2Stars[ate].SetActive(true);
+                Level2Stars[i].SetActive(true);
 
             }
           
@@ -205,9 +205,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock3") == 3)
         {
-            for (int ate = 0; ate < old3; ate++)
+            for (int i = 0; i < old3; i++)
             {
-                Level3Stars[ate].SetActive(true);
+                Level3Stars[i].SetActive(true);
 
             }
            
@@ -221,9 +221,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock4") == 4)
         {
-            for (int ate = 0; ate < old4; ate++)
+            for (int i = 0; i < old4; i++)
             {
-                Level4Stars[ate].SetActive(true);
+                Level4Stars[i].SetActive(true);
 
             }
            
@@ -236,9 +236,9 @@ public class LevelSelection : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Unlock5") == 5)
         {
-            for (int ate = 0; ate < old5; ate++)
+            for (int i = 0; i < old5; i++)
             {
-                Level5Stars[ate].SetActive(true);
+                Level5Stars[i].SetActive(true);
 
             }
             Lock6.SetActive(false);
@@ -251,9 +251,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock6") == 6)
         {
-            for (int ate = 0; ate < old6; ate++)
+            for (int i = 0; i < old6; i++)
             {
-                Level6Stars[ate].SetActive(true);
+                Level6Stars[i].SetActive(true);
 
             }
             Lock7.SetActive(false);
@@ -266,9 +266,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock7") == 7)
         {
-            for (int ate = 0; ate < old7; ate++)
+            for (int i = 0; i < old7; i++)
             {
-                Level7Stars[ate].SetActive(true);
+                Level7Stars[i].SetActive(true);
 
             }
           
@@ -281,9 +281,9 @@ public class LevelSelection : MonoBehaviour {
         }
         if (PlayerPrefs.GetInt("Unlock8") == 8)
         {
-            for (int ate = 0; ate < old8; ate++)
+            for (int i = 0; i < old8; i++)
             {
-                Level8Stars[ate].SetActive(true);
+                Level8Stars[i].SetActive(true);
 
             }
            
@@ -297,9 +297,9 @@ public class LevelSelection : MonoBehaviour {
 
         if (PlayerPrefs.GetInt("Unlock9") == 9)
         {
-            for (int ate = 0; ate < old9; ate++)
+            for (int i = 0; i < old9; i++)
             {
-                Level9Stars[ate].SetActive(true);
+                Level9Stars[i].SetActive(true);
 
             }
            
@@ -315,9 +315,9 @@ public class LevelSelection : MonoBehaviour {
         // Level 10 has no following lock, so only its stars depend on this key.
         if (PlayerPrefs.GetInt("Unlock10") == 10)
         {
-            for (int ate = 0; ate < old10; ate++)
+            for (int i = 0; i < old10; i++)
             {
-                Level10Stars[ate].SetActive(true);
+                Level10Stars[i].SetActive(true);
 
             }
             
