@@ -5,7 +5,7 @@ public class Level4StartCam : MonoBehaviour {
     public GameObject camAnim;
     public GameObject rccCam;
     private bool once;
-    private float timerss = 7;
+    private float timer = 7;
 
 	// Use this for initialization
 	void Start ()
@@ -19,8 +19,8 @@ public class Level4StartCam : MonoBehaviour {
 
         // After 7 seconds of scaled time, switches once from the intro animation camera to the
         // chase camera.
-        timerss -= Time.deltaTime;
-        if (timerss <= 0 && once)
+        timer -= Time.deltaTime;
+        if (timer <= 0 && once)
         {
             camAnim.SetActive(false);
             rccCam.SetActive(true);
