@@ -39,9 +39,8 @@ public class CalculateDistance : MonoBehaviour
         // Looked up by tag every frame, so the reference follows whichever object carries the tag.
         Police1 = GameObject.FindGameObjectWithTag("Player").transform;
 
-        float dis = Vector3.Distance(transform.position, Police1.transform.position);
-        float distance = dis;
-        fillImage.value = distance;
+        float dis = Vector3.Distance(transform.position, Police1.position);
+        fillImage.value = dis;
         // Update keeps running while timeScale is 0, so once stops the fail panel, banner and ad
         // from repeating every frame.
         if (dis > 85f && once)

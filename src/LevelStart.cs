@@ -17,7 +17,7 @@ public class LevelStart : MonoBehaviour
     {
         // The car spawns at the start point for the stored level, so index must be within Cars'
         // start points; items is never assigned and stays 0, so Cars[0] is always used.
-        GameObject go =Instantiate(Cars[items], startLevel[index].transform.position, startLevel[index].transform.rotation);
+        Instantiate(Cars[items], startLevel[index].transform.position, startLevel[index].transform.rotation);
 
         // Each array is fully deactivated and then one entry is re-enabled, so exactly one start,
         // end and scenery object stays active even if several were left active in the scene.
