@@ -89,7 +89,7 @@ public class GameManager : MonoBehaviour {
         }
 
         // Found by tag each frame so Elevate and Normal act on the current player.
-        player = GameObject.FindGameObjectWithTag("Player").gameObject;
+        player = GameObject.FindGameObjectWithTag("Player");
 
        
 
